@@ -1,0 +1,29 @@
+using System;
+using System.IO.MemoryMappedFiles;
+
+namespace Application3
+{
+    class Program3
+    {
+        static void Main(string[] args)
+        {
+            Console.Title = "Program 3";
+            Console.WriteLine("Program 1 ve 2' yi bekleyiniz"); Console.ReadLine();
+            // OpenExisting throws if no other program has created a map with this name yet.
+            using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.OpenExisting("mappedImage"))
+            {
+                using (MemoryMappedViewStream readStream = memoryMappedFile.CreateViewStream())
+                {
+                    byte[] buffer = new byte[100];
+                    readStream.Read(buffer, 0, 100);
+                    for (int i = 0; i < 100; i++)
+                    {
+                        // Each byte becomes the char with the same code, from 0 to 255.
+                        Console.Write((char)buffer[i]);
+                    }
+                }
+                Console.WriteLine("Kapatmak için bir tuşa basınız"); Console.ReadLine();
+            }
+        }
+    }
+}
