@@ -1,14 +1,16 @@
 // Stand-in for Windows named shared memory, which .NET refuses on other systems.
 // A map name stands for a file of that name in the temp folder, mapped into each process;
-// the creator removes it when it is disposed or its process ends, as the region vanishes on Windows.
+// the creator removes it when it is disposed or its process ends or is stopped, as the region vanishes on Windows.
 using System;
 using System.IO;
 using System.IO.MemoryMappedFiles;
+using System.Runtime.InteropServices;
 
 internal sealed class MemoryMappedFile : IDisposable
 {
     private readonly System.IO.MemoryMappedFiles.MemoryMappedFile map;
     private readonly string createdPath;
+    private readonly PosixSignalRegistration[] signals;
 
     private MemoryMappedFile(string path, FileMode mode, long capacity)
     {
@@ -17,7 +19,8 @@ internal sealed class MemoryMappedFile : IDisposable
         {
             createdPath = path;
             AppDomain.CurrentDomain.ProcessExit += Remove;
-            Console.CancelKeyPress += Remove;
+            signals = Array.ConvertAll(new[] { PosixSignal.SIGINT, PosixSignal.SIGTERM, PosixSignal.SIGHUP },
+                signal => PosixSignalRegistration.Create(signal, context => File.Delete(path)));
         }
         map = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile(
             file, null, capacity, MemoryMappedFileAccess.ReadWrite, HandleInheritability.None, false);
@@ -54,7 +57,7 @@ internal sealed class MemoryMappedFile : IDisposable
         {
             Remove(this, EventArgs.Empty);
             AppDomain.CurrentDomain.ProcessExit -= Remove;
-            Console.CancelKeyPress -= Remove;
+            Array.ForEach(signals, signal => signal.Dispose());
         }
         map.Dispose();
     }

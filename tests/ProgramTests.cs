@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// All programs share the one region name, so these tests run one after another in this class.
+// The programs share one region name, so these tests run one after another.
 public class ProgramTests
 {
     private static Process Start(string program)
