@@ -4,8 +4,8 @@ using Xunit;
 public class HelperTests
 {
     [Fact]
-    public void KeepsTheLowByteOfEachCharacter()
+    public void EncodesTurkishLettersAsUtf8()
     {
-        Assert.Equal(new byte[] { 0x41, 0xFC, 0x1F }, Helper.CreateByteArray("Aü\u011F"));
+        Assert.Equal(new byte[] { 0x41, 0xC3, 0xBC, 0xC4, 0x9F }, Helper.CreateByteArray("Aü\u011F"));
     }
 }

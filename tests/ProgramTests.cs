@@ -51,13 +51,13 @@ public class ProgramTests
     public void ThirdProgramPrintsWhatTheFirstTwoWrote()
     {
         var first = Start("Application1");
-        Assert.StartsWith("Program 1 14 byte", Type(first, "Günaydın dünya", "Program 1"));
+        Assert.StartsWith("Program 1 17 byte", Type(first, "Günaydın dünya", "Program 1"));
         var second = Start("Application2");
-        Assert.StartsWith("Program 2 8 byte", Type(second, "İstanbul", "Program 2"));
+        Assert.StartsWith("Program 2 9 byte", Type(second, "İstanbul", "Program 2"));
         var third = Start("Application3");
         string shown = Type(third, "", "Kapatmak");
-        Assert.StartsWith("Günayd1n dünya", shown);
-        Assert.Equal(50, shown.IndexOf("0stanbul"));
+        Assert.StartsWith("Günaydın dünya", shown);
+        Assert.Equal(47, shown.IndexOf("İstanbul"));
         End(third);
         End(second);
         End(first);

@@ -1,5 +1,6 @@
 using System;
 using System.IO.MemoryMappedFiles;
+using System.Text;
 
 namespace Application3
 {
@@ -16,11 +17,7 @@ namespace Application3
                 {
                     byte[] buffer = new byte[100];
                     readStream.Read(buffer, 0, 100);
-                    for (int i = 0; i < 100; i++)
-                    {
-                        // Each byte becomes the char with the same code, from 0 to 255.
-                        Console.Write((char)buffer[i]);
-                    }
+                    Console.Write(Encoding.UTF8.GetString(buffer));
                 }
                 Console.WriteLine("Kapatmak için bir tuşa basınız"); Console.ReadLine();
             }

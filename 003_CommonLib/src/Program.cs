@@ -1,3 +1,5 @@
+using System.Text;
+
 namespace CommonLib
 {
     public static class Helper
@@ -5,13 +7,7 @@ namespace CommonLib
         public static byte[] CreateByteArray(string content)
         {
             char[] chars = content.ToCharArray();
-            byte[] vals = new byte[chars.Length];
-
-            for (int i = 0; i < chars.Length; i++)
-            {
-                // Keeps only the low byte, so characters above 255 lose information.
-                vals[i] = (byte)chars[i];
-            }
+            byte[] vals = Encoding.UTF8.GetBytes(chars);
             return vals;
         }
     }
