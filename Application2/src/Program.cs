@@ -26,10 +26,10 @@ namespace Application2
               
                 // The view covers bytes 50 to 149 of the shared region, so a write longer than 100
                 // bytes fails; the reading program must use the same offset.
-                using (var accessor=mappedFile.CreateViewStream(50,100))
+                using (var stream=mappedFile.CreateViewStream(50,100))
                 {
                     content = Helper.CreateByteArray(input);
-                    accessor.Write(content, 0, content.Length);
+                    stream.Write(content, 0, content.Length);
                 }
                 Console.WriteLine("Program 2 {0} byte uzunluğunda içeriği Non Persisted Memory-Mapped dosyaya yazdı.\n" +
                                   "Program 3' ü çalıştırın",content.Length);
