@@ -6,9 +6,7 @@ namespace CommonLib
     {
         public static byte[] CreateByteArray(string content)
         {
-            char[] chars = content.ToCharArray();
-            byte[] vals = Encoding.UTF8.GetBytes(chars);
-            return vals;
+            return Encoding.UTF8.GetBytes(content);
         }
     }
 }
